@@ -41,8 +41,8 @@ namespace aeroData {
 
         public Boolean ReadSignDirFiles(String in_strTextureDirectory)
         {
-            char[] file = new char[1000];
-            file = in_strTextureDirectory.ToCharArray();
+            char[] textureDir = new char[1000];
+            textureDir = in_strTextureDirectory.ToCharArray();
 
             Int32 nMaxLen = 10;
             System.Text.StringBuilder strDummy = new System.Text.StringBuilder(nMaxLen);
@@ -50,7 +50,7 @@ namespace aeroData {
             strDummy.Append('\0');
             try
             {
-                ReadSignDirFilesDLL(file, strDummy, nMaxLen, 0);
+                ReadSignDirFilesDLL(textureDir, strDummy, nMaxLen, 0);
             }
             catch (SystemException)
             {
@@ -62,8 +62,8 @@ namespace aeroData {
         {
             if (in_strTextureDirectory == "" || in_strEMail == "" || in_strActKey == "")
                 return (false);
-            char[] file = new char[1000];
-            file = in_strTextureDirectory.ToCharArray();
+            char[] textureDir = new char[1000];
+            textureDir = in_strTextureDirectory.ToCharArray();
 
             char[] eMail = new char[300];
             eMail = in_strEMail.ToCharArray();
@@ -77,7 +77,7 @@ namespace aeroData {
             strDummy.Append('\0');
             try
             {
-                SignDirFilesDLL(file, eMail, actKey, strDummy, nMaxLen, 0);
+                SignDirFilesDLL(textureDir, eMail, actKey, strDummy, nMaxLen, 0);
             }
             catch (SystemException)
             {
