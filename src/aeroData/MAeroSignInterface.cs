@@ -41,8 +41,7 @@ namespace aeroData {
 
         public Boolean ReadSignDirFiles(String in_strTextureDirectory)
         {
-            char[] textureDir = new char[1000];
-            textureDir = in_strTextureDirectory.ToCharArray();
+            char[] textureDir = in_strTextureDirectory.ToCharArray();
 
             Int32 nMaxLen = 10;
             System.Text.StringBuilder strDummy = new System.Text.StringBuilder(nMaxLen);
@@ -62,14 +61,11 @@ namespace aeroData {
         {
             if (in_strTextureDirectory == "" || in_strEMail == "" || in_strActKey == "")
                 return (false);
-            char[] textureDir = new char[1000];
-            textureDir = in_strTextureDirectory.ToCharArray();
+            char[] textureDir = in_strTextureDirectory.ToCharArray();
 
-            char[] eMail = new char[300];
-            eMail = in_strEMail.ToCharArray();
+            char[] eMail = in_strEMail.ToCharArray();
 
-            char[] actKey = new char[300];
-            actKey = in_strActKey.ToCharArray();
+            char[] actKey = in_strActKey.ToCharArray();
 
             Int32 nMaxLen = 10;
             System.Text.StringBuilder strDummy = new System.Text.StringBuilder(nMaxLen);
@@ -90,8 +86,7 @@ namespace aeroData {
             if (in_strSceneryDirectory == "" || in_strSceneryDirectory == null)
                 return (false);
 
-            char[] sceneryDir = new char[300];
-            sceneryDir = in_strSceneryDirectory.ToCharArray();
+            char[] sceneryDir = in_strSceneryDirectory.ToCharArray();
 
             String strExt = "*";
             char[] strFileExt = strExt.ToCharArray();
@@ -116,8 +111,7 @@ namespace aeroData {
             if (in_strSceneryDirectory == "" || in_strSceneryDirectory == null)
                 return (false);
 
-            char[] sceneryDir = new char[300];
-            sceneryDir = in_strSceneryDirectory.ToCharArray();
+            char[] sceneryDir = in_strSceneryDirectory.ToCharArray();
 
             String strExt = "*";
             char[] strFileExt = strExt.ToCharArray();
